@@ -24,7 +24,6 @@ namespace ASP
 
     private bool DefaultrefbrowseridAProcess(NameValueCollection headers, HttpBrowserCapabilities browserCaps)
     {
-      IDictionary capabilities = browserCaps.Capabilities;
       browserCaps.Adapters["System.Web.UI.HtmlControls.HtmlForm, System.Web, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a"] = "umbraco.presentation.urlRewriter.FormRewriterControlAdapter";
       return true;
     }
