@@ -32,9 +32,8 @@ namespace ASP
     {
       IDictionary capabilities = browserCaps.Capabilities;
       string input = browserCaps[string.Empty];
-      bool isMatch = false;
       RegexWorker worker = new RegexWorker(browserCaps);
-      isMatch = worker.ProcessRegex(input, "^W3C_Validator");
+      bool isMatch = worker.ProcessRegex(input, "^W3C_Validator");
       if (!isMatch) {
         return false;
       }
